@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using UnityEngine.Advertisements;
+
+/// <summary>
+/// Works like ControllerLogic without the steering flags.
+/// </summary>
+public class GunsButtonPressedState : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
+
+public string ref_FunctionName1;
+public string ref_FunctionName2;
+public GameObject ref_Class;
+public GameObject ref_Class2;
+bool check;
+
+// Use this for initialization
+void Start () {
+	
+}
+
+public void OnPointerDown(PointerEventData eventData) {
+	check  = true;
+}
+
+public void OnPointerUp(PointerEventData eventData) {
+	check = false;
+}
+
+
+
+
+// Update is called once per frame
+void Update () {
+
+// Both targets get the first message every frame while held and the second every frame otherwise.
+if (check) {
+
+ref_Class.SendMessage(""+ref_FunctionName1);
+ref_Class2.SendMessage(""+ref_FunctionName1);
+
+
+
+}
+
+else{
+ref_Class.SendMessage(""+ref_FunctionName2);
+ref_Class2.SendMessage(""+ref_FunctionName2);
+}	
+	}
+
+
+
+
+
+}
