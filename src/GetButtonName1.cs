@@ -23,7 +23,7 @@ public class GetButtonName1 : MonoBehaviour {
 		
 		
 		
-		// Level 1 always opens; others need unlock1 at least their number.
+		// Level 1 always opens; others need unlock at least their number.
 		if(intName == 1){
 
 			PlayerPrefs.SetInt("Levelno", intName);
@@ -31,13 +31,13 @@ public class GetButtonName1 : MonoBehaviour {
 			Application.LoadLevel("FirstPerson");
 		}
 		
-		else if(PlayerPrefs.GetInt ("unlock1") >= intName){
+		else if(PlayerPrefs.GetInt ("unlock") >= intName){
 			PlayerPrefs.SetInt("Levelno", intName);
 			Loading.SetActive(true);
 			Application.LoadLevel("FirstPerson");
 		}
 	
-	else if(PlayerPrefs.GetInt ("unlock1") <= 6){
+	else if(PlayerPrefs.GetInt ("unlock") <= 6){
 			levellock.SetActive(true);
 		}
 		
