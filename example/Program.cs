@@ -142,6 +142,7 @@ public static class Program
 		var fire = Add<GunsButtonPressedState>("Fire");
 		fire.ref_Class = s.gameObject;
 		fire.ref_Class2 = gun;
+		// No method of these scripts can take a message sent on every frame while Fire is up, so none is set.
 		fire.ref_FunctionName1 = "ShowParticle";
 	}
 }
