@@ -176,6 +176,8 @@ public class SceneOrganizer : MonoBehaviour
 		GameObject.Find("GameObjectAds").SendMessage("ShowAdReward");
 		int pp = PlayerPrefs.GetInt ("Levelno", 1);
 		pp = pp+ 1;
+		// After the last level, next replays it: the level arrays have no entry beyond it.
+		if(pp > ref_timegame.Length) pp = ref_timegame.Length;
 		PlayerPrefs.SetInt ("Levelno", pp);
 		// Time.timeScale survives scene loads, so it is reset before reloading.
 		Time.timeScale = 1;

@@ -135,6 +135,9 @@ public class GameTests
 		Assert.Equal("40", Text("TimeGa"));
 		Assert.Contains("Ad: video", Play("click SceneOrganizer MainMenuPannel"));
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+		Level(6, 6);
+		Play("click SceneOrganizer NextButton");
+		Assert.Equal("Level 6", Text("Level"));
 	}
 
 	[Fact]
