@@ -37,7 +37,7 @@ public class GetButtonName1 : MonoBehaviour {
 			Application.LoadLevel("FirstPerson");
 		}
 	
-	else if(PlayerPrefs.GetInt ("unlock") <= 6){
+	else{
 			levellock.SetActive(true);
 		}
 		
