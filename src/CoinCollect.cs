@@ -18,18 +18,18 @@ public class CoinCollect : MonoBehaviour
 		
 		// Destroy takes effect at frame end, so the counting below still runs.
 		Destroy(gameObject);
-		int Coins1;
-		int Coins2;
-		Coins1 = PlayerPrefs.GetInt ("Coins");
+		int coins;
+		int coinsGame;
+		coins = PlayerPrefs.GetInt ("Coins");
 		
-		Coins2 = PlayerPrefs.GetInt ("CoinsGame",0);
+		coinsGame = PlayerPrefs.GetInt ("CoinsGame",0);
 		
-		Coins2 = Coins2 + 1;
-		Coins1 = Coins1 + 1;
+		coinsGame = coinsGame + 1;
+		coins = coins + 1;
 		
 		// Coins is the lasting total; CoinsGame counts this run only.
-		PlayerPrefs.SetInt ("Coins",Coins1);
-		PlayerPrefs.SetInt ("CoinsGame", Coins2);
+		PlayerPrefs.SetInt ("Coins",coins);
+		PlayerPrefs.SetInt ("CoinsGame", coinsGame);
 		GameObject.Find ("Coin Sounds").GetComponent<AudioSource>().Play ();
 	    GameObject.Find ("Coin Sounds").GetComponent<CoinScript>().CallParticle();
 		}

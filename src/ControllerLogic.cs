@@ -9,7 +9,7 @@ public string ref_FunctionName1;
 public string ref_FunctionName2;
 public GameObject ref_Class;
 public GameObject ref_Class2;
-bool check;
+bool pressed;
 public bool LogicTypeRight=false;
 
 // Use this for initialization
@@ -18,11 +18,11 @@ void Start () {
 }
 
 public void OnPointerDown(PointerEventData eventData) {
-	check  = true;
+	pressed  = true;
 }
 
 public void OnPointerUp(PointerEventData eventData) {
-	check = false;
+	pressed = false;
 }
 
 
@@ -33,7 +33,7 @@ void Update () {
 
 // While held, the first message goes to both objects every frame, not once; otherwise the second
 // goes every frame, even before any press.
-if (check) {
+if (pressed) {
 
 ref_Class.SendMessage(""+ref_FunctionName1);
 ref_Class2.SendMessage(""+ref_FunctionName1);

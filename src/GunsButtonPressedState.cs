@@ -12,7 +12,7 @@ public string ref_FunctionName1;
 public string ref_FunctionName2;
 public GameObject ref_Class;
 public GameObject ref_Class2;
-bool check;
+bool pressed;
 
 // Use this for initialization
 void Start () {
@@ -20,11 +20,11 @@ void Start () {
 }
 
 public void OnPointerDown(PointerEventData eventData) {
-	check  = true;
+	pressed  = true;
 }
 
 public void OnPointerUp(PointerEventData eventData) {
-	check = false;
+	pressed = false;
 }
 
 
@@ -34,7 +34,7 @@ public void OnPointerUp(PointerEventData eventData) {
 void Update () {
 
 // Both targets get the first message every frame while held and the second every frame otherwise.
-if (check) {
+if (pressed) {
 
 ref_Class.SendMessage(""+ref_FunctionName1);
 ref_Class2.SendMessage(""+ref_FunctionName1);

@@ -174,11 +174,11 @@ public class SceneOrganizer : MonoBehaviour
 	public void NextButton ()
 	{
 		GameObject.Find("GameObjectAds").SendMessage("ShowAdReward");
-		int pp = PlayerPrefs.GetInt ("Levelno", 1);
-		pp = pp+ 1;
+		int levelnum = PlayerPrefs.GetInt ("Levelno", 1);
+		levelnum = levelnum+ 1;
 		// After the last level, next replays it: the level arrays have no entry beyond it.
-		if(pp > ref_timegame.Length) pp = ref_timegame.Length;
-		PlayerPrefs.SetInt ("Levelno", pp);
+		if(levelnum > ref_timegame.Length) levelnum = ref_timegame.Length;
+		PlayerPrefs.SetInt ("Levelno", levelnum);
 		// Time.timeScale survives scene loads, so it is reset before reloading.
 		Time.timeScale = 1;
 		SceneManager.LoadScene (""+SceneManager.GetActiveScene().name);
