@@ -7,7 +7,7 @@ public class EarthDetetator : MonoBehaviour {
 /// </summary>
 void OnTriggerEnter(Collider col){
 	
-	Debug.Log (""+col.gameObject.name);
+	Debug.Log (col.gameObject.name);
 	if(col.gameObject.name == "rigid_bike"){
 	}
 

@@ -30,7 +30,7 @@ GetComponent<Rigidbody>().isKinematic = true;
 		f = -360f+f;
 	}
 	
-		Debug.Log(""+f);
+		Debug.Log(f);
 	
 		if (f <= -35f) {
 		

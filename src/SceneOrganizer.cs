@@ -118,7 +118,7 @@ public class SceneOrganizer : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		ref_Loading.SetActive (false);
-		ref_score.gameObject.SetActive (true);
+		ref_score.SetActive (true);
 		ref_Gun.SendMessage("SelectGun");
 
 		ref_Win.SetActive (false);
@@ -151,14 +151,14 @@ public class SceneOrganizer : MonoBehaviour
 	}
 
 	void DelayWin (){
-		ref_Win.gameObject.SetActive (true);
+		ref_Win.SetActive (true);
 	}
 
 
 	public void GameLoseCheck ()
 	{
 		ref_Niddle.SetActive(false);
-		ref_Lose.gameObject.SetActive (true);
+		ref_Lose.SetActive (true);
 	}
 
 	public void GamePauseCheck ()
@@ -167,7 +167,7 @@ public class SceneOrganizer : MonoBehaviour
 		// With timeScale 0, deltaTime is 0 and the countdown halts until ResumeGame.
 		Time.timeScale = 0;
 		Debug.Log("ssssssssssssssssssssssssssssss");
-		ref_Pause.gameObject.SetActive (true);
+		ref_Pause.SetActive (true);
 	}
 
 
@@ -181,7 +181,7 @@ public class SceneOrganizer : MonoBehaviour
 		PlayerPrefs.SetInt ("Levelno", levelnum);
 		// Time.timeScale survives scene loads, so it is reset before reloading.
 		Time.timeScale = 1;
-		SceneManager.LoadScene (""+SceneManager.GetActiveScene().name);
+		SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 		
 		
 	}
@@ -190,7 +190,7 @@ public class SceneOrganizer : MonoBehaviour
 	{
 		ref_Niddle.SetActive(true);
 		Time.timeScale = 1;
-		ref_Pause.gameObject.SetActive (false);
+		ref_Pause.SetActive (false);
 	}
 
 
@@ -211,7 +211,7 @@ public class SceneOrganizer : MonoBehaviour
 	{
 		GameObject.Find("GameObjectAds").SendMessage("ShowVideo");
 		Time.timeScale = 1;
-		SceneManager.LoadScene (""+SceneManager.GetActiveScene().name);
+		SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 		ref_Loadingg.SetActive(true);
 		}
 

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); Engine.Objects.Add(this); }
 
